@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
+using static MemMoni.MemMoni;
 namespace MemMoni {
 	public class LanguageDialog : Form {
 		private IContainer components;

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using MemMoni.Properties;
+using static MemMoni.MemMoni;
 
 
 // ユーザ登録ダイアログ
