@@ -19,6 +19,7 @@ namespace MemMoni
         private string language = "";
         private bool logEnabled;
         private string logSaveFolder = "";
+        private readonly string defaultFolder;
         private string userName = "";
         private string licenceKey = "";
         private DateTime trialStart = DateTime.MinValue;
@@ -35,12 +36,16 @@ namespace MemMoni
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MemMoni");
             Filename = Path.Combine(folder, "MemMoni.xml");
-            logSaveFolder = folder;
+            defaultFolder = folder;
         }
 
         public void LoadFile()
         {
             existConfig = File.Exists(Filename);
+            language = "";
+            logEnabled = false;
+            logSaveFolder = defaultFolder;
+            userName = "";
             deviceNames.Clear();
             deviceParams.Clear();
             trialStart = DateTime.MinValue;

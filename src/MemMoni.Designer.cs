@@ -138,9 +138,9 @@ namespace MemMoni
                 for (int idx = 0; idx < 16; idx++)
                 {
                     string bin;
-                    if ((adr + idx) >= OffsetAddr && (pos + idx) < DumpCnt)
+                    if ((adr + idx) >= OffsetAddr && (adr + idx - OffsetAddr) < DumpCnt)
                     {
-                        uint tmp = DumpBuff[pos + idx];
+                        uint tmp = DumpBuff[adr + idx - OffsetAddr];
                         bin = " " + tmp.ToString("X2");
                         ascii += ((tmp < 32) || (tmp >= 128)) ? '.' : (char)tmp;
                         codes++;
@@ -243,9 +243,9 @@ namespace MemMoni
                         int count = 0;
                         for (int idx = 0; idx < 16; idx++)
                         {
-                            if ((adr + idx) >= (OffsetAddr) && (pos + idx) < DumpCnt)
+                            if ((adr + idx) >= (OffsetAddr) && (adr + idx - OffsetAddr) < DumpCnt)
                             {
-                                uint tmp = DumpBuff[pos + idx];
+                                uint tmp = DumpBuff[adr + idx - OffsetAddr];
                                 str += string.Format(" {0:X2}", tmp);
                                 ascii += ((tmp < 32) || (tmp >= 128)) ? '.' : (char)tmp;
                                 count++;

@@ -48,6 +48,12 @@ namespace MemMoni
         private void OnLoad(object sender, EventArgs e)
         {
             int result = CheckExpired();
+            // Result 2: no licence and the trial has ended, so the program does not go on.
+            if (result == 2)
+            {
+                Close();
+                return;
+            }
 
             // Set only after the licence dialog, so LogMessage calls made during it go only to
             // AppLog.
@@ -279,9 +285,9 @@ namespace MemMoni
             {
                 GetCycleTime();
 
-                // The saved file always gets the .mon extension. For example, "list.txt" becomes
-                // "list.mon".
-                filename = Path.ChangeExtension(dlg.FileName, ".mon");
+                // The saved file always gets the .mem extension of the file dialogs' filter. For
+                // example, "list.txt" becomes "list.mem".
+                filename = Path.ChangeExtension(dlg.FileName, ".mem");
 
                 if (!monAddrList.SaveMonitorFile(filename))
                 {
@@ -386,7 +392,8 @@ namespace MemMoni
                 AppConfig.SetTrial();
                 AppConfig.SaveLicenceToRegistory();
                 AppConfig.SaveFile();
-                result = WORK;
+                // A trial started earlier, as the registry keeps it, still ends on its own date.
+                result = AppConfig.IsTrial() ? WORK : END;
             }
             else
             {

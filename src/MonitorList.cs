@@ -1054,7 +1054,6 @@ namespace MemMoni
                         // スペースを先頭に使用しているターゲット向け
                         continue;
                     }
-                    dataFound = true;
                 }
                 switch (ch)
                 {
@@ -1068,6 +1067,8 @@ namespace MemMoni
                     case 0:
                         goto SEARCH_END;
                 }
+                // Only a character that is not a terminator makes the field non-empty.
+                dataFound = true;
 
                 val <<= 4;
                 if ((0x30 <= ch) && (ch <= 0x39))
