@@ -301,6 +301,8 @@ namespace MemMoni {
 					//受信エラーならリトライ
 					if (read_len < 0) {
 						if (!isRun) { break; }
+						// A read ended by closing the port is no device error.
+						if (!this.commPort.IsOpen) { continue; }
 						//エラー処理
 						this.appMain.Invoke(new Action<int>(this.appMain.NotifyDeviceError), 1);
 						Thread.Sleep(10);

@@ -76,23 +76,26 @@ namespace MemMoni.Tests
         public static void Set(object owner, string name, string text) => Get<Control>(owner, name).Text = text;
 
         // Clicks a button or a menu item of the form; waits until every queued answer is used.
-        public static void Click(object owner, string name)
+        public static void Click(object owner, string name, params Func<Form, bool>[] answers)
         {
+            Answer(answers);
             object c = Get<object>(owner, name);
             if (c is Button b) b.PerformClick(); else ((ToolStripItem)c).PerformClick();
             Wait(() => Pending == 0);
         }
 
-        public static void Wait(Func<bool> done, int ms = 15000)
+        public static void Wait(Func<bool> done, int ms = 15000, bool fail = true)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done())
+            for (Application.DoEvents(); !done(); Application.DoEvents())
             {
-                if (DateTime.Now > end) throw new TimeoutException();
-                Application.DoEvents();
+                if (DateTime.Now > end) { if (fail) throw new TimeoutException(); return; }
                 Thread.Sleep(10);
             }
         }
+
+        // Lets the program run for a while, as a user's pause would.
+        public static void Pause(int ms) => Wait(() => false, ms, false);
 
         public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
     }
@@ -112,22 +115,71 @@ namespace MemMoni.Tests
             MainForm.AppConfig.LoadFile();
         }
 
+        // A first start, which begins the trial that every other test runs in.
+        public static void Trial()
+        {
+            Fresh();
+            Exit(Start());
+        }
+
         // Shows the main window; the expiration dialog that comes first is answered with Later.
-        public static MainForm Start(params Func<Form, bool>[] more)
+        public static MainForm Start()
         {
             Ui.Answer(Ui.Press<ExpirationDialog>("laterButton"));
-            Ui.Answer(more);
             var form = new MainForm();
             form.Show();
             Ui.Wait(() => Ui.Pending == 0);
             return form;
         }
 
+        public static void Device(string name, CommParam.NetworkInfo.ProtocolType protocol, string myIp, int myPort, int youPort)
+        {
+            var param = new CommParam { Device = CommParam.DeviceType.NetworkPort };
+            param.Network.Protocol = protocol;
+            param.Network.MyIpAdr = myIp;
+            param.Network.MyPort = myPort;
+            param.Network.YouIpAdr = "127.0.0.1";
+            param.Network.YouPort = youPort;
+            MainForm.AppConfig.AddCommDevice(name, param);
+            MainForm.AppConfig.SaveFile();
+        }
+
         public static void Exit(MainForm form, params Func<Form, bool>[] answers)
         {
-            Ui.Answer(answers);
-            if (!form.IsDisposed) Ui.Click(form, "menuAppExit");
+            if (!form.IsDisposed) Ui.Click(form, "menuAppExit", answers);
             Ui.Wait(() => form.IsDisposed);
+        }
+    }
+}
+
+namespace MemMoni.Tests
+{
+    // The target board stand-in, run in this process on loopback ports of its own.
+    static class Target
+    {
+        public static TargetBoard.Board Board;
+        public static int Port, PeerPort;
+        public static readonly string MonitorFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "target.mem");
+
+        public static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        // Starts the board on UDP and adds the device that reaches it to the settings file.
+        public static void StartUdp()
+        {
+            Board = new TargetBoard.Board();
+            Port = FreePort();
+            PeerPort = FreePort();
+            var board = Board;
+            int port = Port, peer = PeerPort;
+            new Thread(() => TargetBoard.Program.RunUdp(board, port, peer)) { IsBackground = true }.Start();
+            App.Device("target", CommParam.NetworkInfo.ProtocolType.Udp, "127.0.0.1", PeerPort, Port);
         }
     }
 }
