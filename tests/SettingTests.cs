@@ -77,6 +77,8 @@ namespace MemMoni.Tests
             App.Device("tcp client", Protocol.TcpClient, "127.0.0.1", 0, ((IPEndPoint)listener.LocalEndpoint).Port);
             App.Device("tcp server", Protocol.TcpServer, "127.0.0.1", serverPort, 0);
             App.Device("bad address", Protocol.Udp, "not an address", 0, 0);
+            MainForm.AppConfig.AddCommDevice("missing serial port", new CommParam { Serial = { PortName = "/dev/ttyMISSING" } });
+            MainForm.AppConfig.SaveFile();
             var form = App.Start();
             var devices = Ui.Get<ComboBox>(form, "deviceList");
             var status = Ui.Get<ToolStripStatusLabel>(form, "statusDevice");
@@ -95,10 +97,13 @@ namespace MemMoni.Tests
                 Assert.True(devices.Enabled && Ui.Get<Button>(form, "connectButton").Enabled);
             }
 
-            devices.SelectedIndex = 3;
-            Ui.Click(form, "connectButton");
-            Assert.Equal(Resources.IDS_DEVICE_STATUS2, status.Text);
-            Assert.True(devices.Enabled && Ui.Get<Button>(form, "connectButton").Enabled);
+            for (int i = 3; i < 5; i++)
+            {
+                devices.SelectedIndex = i;
+                Ui.Click(form, "connectButton");
+                Assert.Equal(Resources.IDS_DEVICE_STATUS2, status.Text);
+                Assert.True(devices.Enabled && Ui.Get<Button>(form, "connectButton").Enabled);
+            }
             listener.Stop();
             App.Exit(form);
         }
