@@ -25,8 +25,9 @@ namespace MemMoni {
 				}
 				try {
 					Directory.CreateDirectory(folder);
-					string filename = Path.Combine(folder, "MemMoni_" + DateTime.Now.ToString("yyyyMMdd") + ".log");
-					File.AppendAllText(filename, DateTime.Now.ToString("HH:mm:ss.fff") + " " + msg);
+					DateTime now = DateTime.Now;
+					string filename = Path.Combine(folder, "MemMoni_" + now.ToString("yyyyMMdd") + ".log");
+					File.AppendAllText(filename, now.ToString("HH:mm:ss.fff") + " " + msg);
 				} catch (Exception) {
 				}
 			}
