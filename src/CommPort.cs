@@ -326,7 +326,7 @@ namespace MemMoni
 			catch(System.Exception)
 			{
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -396,9 +396,8 @@ namespace MemMoni
 			bool	result = true;
 			try
 			{
-				// The count sent is compared with buffer.Length rather than count. A count smaller
-				// than the buffer is reported as a failure.
-				if(this.udpClient.Send(buffer, count, this.commParams.Network.YouIpAdr, this.commParams.Network.YouPort) < buffer.Length)
+				// Fewer bytes sent than count is reported as a failure.
+				if(this.udpClient.Send(buffer, count, this.commParams.Network.YouIpAdr, this.commParams.Network.YouPort) < count)
 				{
 					result = false;
 				}
