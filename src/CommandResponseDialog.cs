@@ -183,10 +183,10 @@ namespace MemMoni
 							case 'x':
 							{
 								int	ord = 0;
-								// Reads as many hex digits as follow, with no limit of two, and
-								// keeps only the low byte. For example, \x41 gives 0x41 and \x141
-								// also gives 0x41. A \x with no digits adds 0x00.
-								for(int j=i+1; j<text.Length; j++)
+								int	last = i + 2;
+								// Reads at most two hex digits, as ShowCommandResponse writes them,
+								// so \x1BA gives 0x1B and then 'A'. A \x with no digits adds 0x00.
+								for(int j=i+1; j<text.Length && j<=last; j++)
 								{
 									c = text[j];
 									if('0'<=c && c<='9')

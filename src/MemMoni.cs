@@ -249,7 +249,10 @@ namespace MemMoni
 
             // This is only reached when a file name is already set. The empty argument is passed
             // in place of a new name.
-            monAddrList.SaveMonitorFile(string.Empty);
+            if (!monAddrList.SaveMonitorFile(string.Empty))
+            {
+                MessageBox.Show(Resources.IDS_MSG_ERR2, Resources.IDS_TITLE_FILE1, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
         }
 
         private void menuSaveAs_Click(object sender, EventArgs e)
@@ -451,6 +454,15 @@ namespace MemMoni
 
         private void disconnectButton_Click(object sender, EventArgs e)
         {
+            // As after a device error, a running monitor or dump stops before the port closes.
+            if (monStopButton.Enabled)
+            {
+                StopMemoryMonitor();
+            }
+            if (dumpCancelButton.Enabled)
+            {
+                StopMemoryDump();
+            }
             CloseCommPort();
             NotifyDeviceStatus(2);
         }

@@ -56,6 +56,8 @@ namespace MemMoni {
 				default:this.Length = 4; break;
 				}
 			} catch(System.Exception) {
+				// Text that is not hex or too long keeps the dialog open, and nothing is written.
+				return;
 			}
 			this.Result = DialogResult.OK;
 			this.Close();

@@ -131,11 +131,11 @@ namespace MemMoni {
             else {
                 try {
                     // Parsed as signed 32-bit then cast, so FFFFFFFF gives 0xFFFFFFFF; text that
-                    // is not hex or exceeds 32 bits throws and becomes 0.
+                    // is not hex or exceeds 32 bits throws and keeps the dialog open.
                     this.monParams.Address = (uint)Convert.ToInt32(this.editAddress.Text, 16);
                 }
                 catch(Exception) {
-                    this.monParams.Address = 0;
+                    return;
                 }
             }
 

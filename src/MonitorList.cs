@@ -239,6 +239,12 @@ namespace MemMoni
                     // Add marks the list dirty, which is reset at the end of a successful load.
                     Add(addr);
                 }
+                // The command items of an earlier load are dropped, so a file opened again does
+                // not add its items twice.
+                for (var i = 0; i < 3; i++)
+                {
+                    Command[i].ItemList.Clear();
+                }
                 var mem_read = root.SelectSingleNode("mem_read");
                 if (mem_read != null)
                 {
@@ -831,10 +837,15 @@ namespace MemMoni
         private void SetDataText(byte[] buf, int pos, int size, uint val, bool is_hex)
         {
             var str = string.Empty;
-            // Decimal output ignores size and uses as many digits as the value needs.
+            // Decimal output uses as many digits as the value needs, up to the two characters per
+            // byte that the field holds. A longer value keeps its last digits.
             if (!is_hex)
             {
                 str = val.ToString("D"); // 10進数
+                if (str.Length > (size << 1))
+                {
+                    str = str.Substring(str.Length - (size << 1));
+                }
             }
             else
             {

@@ -744,6 +744,7 @@ namespace MemMoni
             dlg.Position          = item.Offset;
             dlg.Length            = item.Length;
             dlg.Endian            = item.Endian;
+            dlg.IsHex             = item.IsHex;
             dlg.ShowDialog();
             if (dlg.Result == DialogResult.OK) {
                 // OK pressed
@@ -843,10 +844,11 @@ namespace MemMoni
                         case 'x':
                             // Hex code
                             int hex = 0;
-                            // All hex digits that follow are taken, with no limit of two, and the
-                            // sum is cut to its low 8 bits. "\x141" adds up to 0x141 and stores
-                            // 0x41. "\x" followed by a non-hex character stores 0x00.
-                            for (int cnt2 = cnt+1; cnt2 < str.Length; cnt2++) {
+                            int last = cnt + 2;
+                            // At most two hex digits are taken, as ShowCommandFormat writes them,
+                            // so "\x1BA" stores 0x1B and then 'A'. "\x" followed by a non-hex
+                            // character stores 0x00.
+                            for (int cnt2 = cnt+1; cnt2 < str.Length && cnt2 <= last; cnt2++) {
                                 code = str[cnt2];
                                 if ('0' <= code && code <= '9') {
                                     hex <<= 4;

@@ -270,7 +270,11 @@ namespace MemMoni
                             work = work + line_str[index];
                             count++;
                             if (count >= sym_leng)
+                            {
+                                // Steps past the last character taken, for the next column.
+                                index++;
                                 break;
+                            }
                         }
                         else
                         {

@@ -159,6 +159,41 @@ namespace MemMoni.Tests
         }
 
         [Fact]
+        public void MonitorSettingsKeepEscapesDecimalItemsAndFixedWidthSymbols()
+        {
+            string symbols = Path.Combine(App.Dir, "fixed.map");
+            File.WriteAllLines(symbols, new[] { "main00001000" });
+            var address = Monitor.Command[2].ItemList[0];
+            address.IsHex = false;  // a decimal address item, as a monitor file may hold it
+            Ui.Click(form, "menuMonitorSetting",
+                Ui.Press<MonitorSettingDialog>("WrCmdItemModButton", d =>
+                {
+                    Ui.Set(d, "editSymBolFile", symbols);
+                    Ui.Set(d, "editSymLen1", "4");
+                    Ui.Set(d, "editSymPos2", "0");
+                    Ui.Get<ComboBox>(d, "selSymType2").SelectedIndex = 1;
+                    Ui.Set(d, "editRdCmdFormat", @"\x1BA");
+                    Ui.Get<TabControl>(d, "tabctrl1").SelectedIndex = 4;
+                    Ui.Get<ListView>(d, "listWrCmdItem").Items[0].Selected = true;
+                }),
+                Ui.Press<CommandItemDialog>("okButton"),
+                Ui.Press<MonitorSettingDialog>("miscCmdAddButton", d => Ui.Get<TabControl>(d, "tabctrl1").SelectedIndex = 5),
+                Ui.Press<CommandResponseDialog>("okButton", d =>
+                {
+                    Ui.Get<RadioButton>(d, "selTextMode").Checked = true;
+                    Ui.Set(d, "editCmd", @"\x07F");
+                    Ui.Set(d, "editRes", "OK");
+                }),
+                Ui.Press<MonitorSettingDialog>("okButton"));
+            Assert.Equal(new byte[] { 0x1B, 0x41 }, Monitor.Command[0].Format);
+            Assert.Equal(new byte[] { 0x07, 0x46 }, Monitor.CmdResList.Last().Command);
+            Assert.False(Monitor.Command[2].ItemList[0].IsHex);
+            Assert.Equal("W 47483648 04 12345678\r", Encoding.ASCII.GetString(Monitor.GetWriteCommand(0x80000000, 4, 0x12345678)));
+            Assert.Equal(0x1000u, Monitor.Symbols.GetSymbolAddress("main"));
+            App.Exit(form);
+        }
+
+        [Fact]
         public void MonitorFilesAreSavedAsMemOpenedSavedAndTheChangePromptSaves()
         {
             string asked = Path.Combine(App.Dir, "target.txt"), saved = Path.Combine(App.Dir, "target.mem");
@@ -184,7 +219,20 @@ namespace MemMoni.Tests
             Assert.Equal(Resources.IDS_MSG_FILE1, Ui.Messages.Last());
             check.OpenMonitorFile(saved);
             Assert.Equal(1, check.GetMonitorCount());
-            App.Exit(form);
+
+            // Opened again over itself, the file's command items are not doubled.
+            Ui.Click(form, "menuOpen", Ui.File(saved));
+            Ui.Click(form, "menuOpen", Ui.File(saved));
+            Assert.Equal(new[] { 2, 17, 3 }, Monitor.Command.Select(c => c.ItemList.Count));
+
+            // A save that fails is told.
+            File.Delete(saved);
+            Directory.CreateDirectory(saved);
+            Select(0);
+            Ui.Click(form, "deleteMonButton", Ui.Message("Yes"));
+            Ui.Click(form, "menuSave", Ui.Message("OK"));
+            Assert.Equal(Resources.IDS_MSG_ERR2, Ui.Messages.Last());
+            App.Exit(form, Ui.Message("No"));
         }
 
         [Fact]
@@ -213,6 +261,12 @@ namespace MemMoni.Tests
             Ui.Pause(1200);
             Assert.Equal(last, Rows(1)[0]);
             Assert.True(Ui.Get<Button>(form, "monStartButton").Enabled);
+
+            // Disconnect stops a running monitor too.
+            Ui.Click(form, "monStartButton");
+            Ui.Click(form, "disconnectButton");
+            Assert.True(Ui.Get<Button>(form, "monStartButton").Enabled);
+            Assert.False(Ui.Get<Button>(form, "monStopButton").Enabled);
             App.Exit(form);
         }
 
@@ -220,6 +274,20 @@ namespace MemMoni.Tests
         public void WritesChangeTheTargetMemoryForEachSize()
         {
             Ui.Click(form, "connectButton");
+            // A value that is not hex keeps the dialog open and writes nothing.
+            Target.Board.Memory[0x2030] = 0x5A;
+            Ui.Click(form, "writeButton", f =>
+            {
+                if (!(f is MemoryWriteDialog d)) return false;
+                Ui.Set(d, "textAddress", "00002030");
+                Ui.Set(d, "editValue", "XYZ");
+                d.BeginInvoke(new Action(() =>
+                {
+                    Ui.Get<Button>(d, "writeButton").PerformClick();
+                    if (d.Result != DialogResult.OK) Ui.Get<Button>(d, "cancelButton").PerformClick();
+                }));
+                return true;
+            });
             var writes = new[] { ("00002000", "A5", 0), ("00002010", "1234", 1), ("00002020", "89ABCDEF", 2) };
             foreach (var (address, value, size) in writes)
             {
@@ -234,6 +302,7 @@ namespace MemMoni.Tests
             Ui.Wait(() => m[0x2023] == 0xEF);
             Assert.Equal(new byte[] { 0xA5, 0x01, 0x12, 0x34, 0x12, 0x89, 0xAB, 0xCD, 0xEF },
                 new[] { m[0x2000], m[0x2001], m[0x2010], m[0x2011], m[0x2012], m[0x2020], m[0x2021], m[0x2022], m[0x2023] });
+            Assert.Equal(0x5A, m[0x2030]);
             App.Exit(form);
         }
 
@@ -271,6 +340,13 @@ namespace MemMoni.Tests
             Assert.Equal(count, Ui.Get<int>(form, "DumpCnt"));
             Assert.True(count < 0x8000);
             Assert.True(Ui.Get<Button>(form, "dumpButton").Enabled);
+
+            // So does Disconnect.
+            Dump("0", "8000");
+            Ui.Wait(() => Ui.Get<int>(form, "DumpCnt") > 0);
+            Ui.Click(form, "disconnectButton");
+            Assert.True(Ui.Get<Button>(form, "dumpButton").Enabled);
+            Assert.False(Ui.Get<Button>(form, "dumpCancelButton").Enabled);
             App.Exit(form);
         }
 
