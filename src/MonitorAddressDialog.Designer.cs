@@ -2,7 +2,7 @@ namespace MemMoni {
     partial class MonitorAddressDialog {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Button okBbutton;
+        private System.Windows.Forms.Button okButton;
         private System.Windows.Forms.Button cancelButton;
         private System.Windows.Forms.TextBox symbolAddress;
         private System.Windows.Forms.Button updateButton;
@@ -37,7 +37,7 @@ namespace MemMoni {
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.listSymbol = new System.Windows.Forms.ComboBox();
-            this.okBbutton = new System.Windows.Forms.Button();
+            this.okButton = new System.Windows.Forms.Button();
             this.cancelButton = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
@@ -123,12 +123,12 @@ namespace MemMoni {
             this.listSymbol.SelectedIndexChanged += new System.EventHandler(this.listSymbol_SelectedIndexChanged);
             this.listSymbol.Leave += new System.EventHandler(this.listSymbol_Leave);
             // 
-            // okBbutton
+            // okButton
             // 
-            resources.ApplyResources(this.okBbutton, "okBbutton");
-            this.okBbutton.Name = "okBbutton";
-            this.okBbutton.UseVisualStyleBackColor = true;
-            this.okBbutton.Click += new System.EventHandler(this.okButton_Click);
+            resources.ApplyResources(this.okButton, "okButton");
+            this.okButton.Name = "okButton";
+            this.okButton.UseVisualStyleBackColor = true;
+            this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
             // cancelButton
             // 
@@ -142,7 +142,7 @@ namespace MemMoni {
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.cancelButton);
-            this.Controls.Add(this.okBbutton);
+            this.Controls.Add(this.okButton);
             this.Controls.Add(this.groupBox1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

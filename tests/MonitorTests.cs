@@ -70,7 +70,7 @@ namespace MemMoni.Tests
         [Fact]
         public void WatchedAddressesAreAddedChangedDeletedAndCleared()
         {
-            Ui.Click(form, "addMonButton", Ui.Press<MonitorAddressDialog>("okBbutton", d =>
+            Ui.Click(form, "addMonButton", Ui.Press<MonitorAddressDialog>("okButton", d =>
             {
                 Ui.Set(d, "editAddress", "1234");
                 Ui.Get<ComboBox>(d, "listSize").SelectedIndex = 1;
@@ -80,9 +80,9 @@ namespace MemMoni.Tests
             Assert.Equal("added", Rows(2)[3]);
 
             Select(1);
-            Ui.Click(form, "modifyMonButton", Ui.Press<MonitorAddressDialog>("okBbutton", d => Ui.Set(d, "editAddress", "0030")));
+            Ui.Click(form, "modifyMonButton", Ui.Press<MonitorAddressDialog>("okButton", d => Ui.Set(d, "editAddress", "0030")));
             Select(2);
-            Ui.Answer(Ui.Press<MonitorAddressDialog>("okBbutton", d => Ui.Set(d, "editComment", "double-clicked")));
+            Ui.Answer(Ui.Press<MonitorAddressDialog>("okButton", d => Ui.Set(d, "editComment", "double-clicked")));
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
             Ui.Wait(() => Ui.Pending == 0);
             Assert.Equal(new[] { "00001000", "00000030", "00000020", "00001234" }, Rows(0));
@@ -137,7 +137,7 @@ namespace MemMoni.Tests
             Assert.Equal("WORLD\r", Encoding.ASCII.GetString(Monitor.CmdResList.Last().Response));
 
             string[] offered = null;
-            Ui.Click(form, "addMonButton", Ui.Press<MonitorAddressDialog>("okBbutton", d =>
+            Ui.Click(form, "addMonButton", Ui.Press<MonitorAddressDialog>("okButton", d =>
             {
                 var symbol = Ui.Get<ComboBox>(d, "listSymbol");
                 offered = symbol.Items.Cast<string>().ToArray();
