@@ -311,7 +311,7 @@ namespace MemMoni
         private ToolStripMenuItem menuSetting;
         private ToolStripSeparator toolStripSeparator4;
         private Panel dumpView;
-        private ToolStripMenuItem newNew;
+        private ToolStripMenuItem menuNew;
         private ToolStripMenuItem menuOpen;
         private ToolStripSeparator toolStripSeparator5;
         private ToolStripMenuItem menuMonitorSetting;
@@ -346,7 +346,7 @@ namespace MemMoni
             ComponentResourceManager resources = new ComponentResourceManager(typeof(MemMoni));
             this.menuStrip1 = new MenuStrip();
             this.fileToolStripMenuItem = new ToolStripMenuItem();
-            this.newNew = new ToolStripMenuItem();
+            this.menuNew = new ToolStripMenuItem();
             this.menuOpen = new ToolStripMenuItem();
             this.toolStripSeparator5 = new ToolStripSeparator();
             this.menuMonitorSetting = new ToolStripMenuItem();
@@ -414,7 +414,7 @@ namespace MemMoni
             this.menuStrip1.Name = "menuStrip1";
             // fileToolStripMenuItem
             this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-                this.newNew,
+                this.menuNew,
                 this.menuOpen,
                 this.toolStripSeparator5,
                 this.menuMonitorSetting,
@@ -427,10 +427,10 @@ namespace MemMoni
                 this.menuAppExit});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             resources.ApplyResources(this.fileToolStripMenuItem, "fileToolStripMenuItem");
-            // newNew
-            this.newNew.Name = "newNew";
-            resources.ApplyResources(this.newNew, "newNew");
-            this.newNew.Click += new EventHandler(this.newNew_Click);
+            // menuNew
+            this.menuNew.Name = "menuNew";
+            resources.ApplyResources(this.menuNew, "menuNew");
+            this.menuNew.Click += new EventHandler(this.menuNew_Click);
             // menuOpen
             this.menuOpen.Name = "menuOpen";
             resources.ApplyResources(this.menuOpen, "menuOpen");

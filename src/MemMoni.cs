@@ -172,7 +172,7 @@ namespace MemMoni
             dumpList_Init();
         }
 
-        private void newNew_Click(object sender, EventArgs e)
+        private void menuNew_Click(object sender, EventArgs e)
         {
             InquirySaveSetting();
 

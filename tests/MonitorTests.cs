@@ -201,7 +201,7 @@ namespace MemMoni.Tests
             Assert.True(File.Exists(saved));
             Assert.False(File.Exists(asked));
 
-            Ui.Click(form, "newNew");
+            Ui.Click(form, "menuNew");
             Assert.Empty(list.Items);
             Ui.Click(form, "menuOpen", Ui.File(saved));
             Assert.Equal(new[] { "00001000", "00000010", "00000020" }, Rows(0));
@@ -215,7 +215,7 @@ namespace MemMoni.Tests
 
             Select(1);
             Ui.Click(form, "deleteMonButton", Ui.Message("Yes"));
-            Ui.Click(form, "newNew", Ui.Message("Yes"));
+            Ui.Click(form, "menuNew", Ui.Message("Yes"));
             Assert.Equal(Resources.IDS_MSG_FILE1, Ui.Messages.Last());
             check.OpenMonitorFile(saved);
             Assert.Equal(1, check.GetMonitorCount());
