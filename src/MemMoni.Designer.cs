@@ -637,7 +637,7 @@ namespace MemMoni
             resources.ApplyResources(this.dumpFileButton, "dumpFileButton");
             this.dumpFileButton.Name = "dumpFileButton";
             this.dumpFileButton.UseVisualStyleBackColor = true;
-            this.dumpFileButton.Click += new EventHandler(this.DumpFileButton_Click);
+            this.dumpFileButton.Click += new EventHandler(this.dumpFileButton_Click);
             // dumpView
             this.dumpView.Controls.Add(this.dumpList);
             this.dumpView.Controls.Add(this.dumpHScroll);

@@ -773,7 +773,7 @@ namespace MemMoni
             NotifyEndOfMemoryDump(0);
         }
         // メモリダンプをファイルに保存
-        private void DumpFileButton_Click(object sender, EventArgs e)
+        private void dumpFileButton_Click(object sender, EventArgs e)
         {
             SaveFileDialog dlg = new SaveFileDialog();
 
