@@ -105,7 +105,7 @@ namespace MemMoni
             // Sub commands of read commands
             this.CopyCmdInfo(ref this.monAddrList.Command[0].ItemList, ref this.cmdParam[0]);
             this.SetCmdItemColumns(ref this.listRdCmdItem);
-            this.ShowCmdIetmList(ref this.listRdCmdItem, this.cmdParam[0], cmd.IsText);
+            this.ShowCmdItemList(ref this.listRdCmdItem, this.cmdParam[0], cmd.IsText);
 
             // Read command format
             this.editRdCmdFormat.Text  = this.ShowCommandFormat(cmd.IsText, cmd.Format, cmd.Length);
@@ -125,7 +125,7 @@ namespace MemMoni
             // Sub commands of read response
             this.CopyCmdInfo(ref this.monAddrList.Command[1].ItemList, ref this.cmdParam[1]);
             this.SetCmdItemColumns(ref this.listRdResItem);
-            this.ShowCmdIetmList(ref this.listRdResItem, this.cmdParam[1], cmd.IsText);
+            this.ShowCmdItemList(ref this.listRdResItem, this.cmdParam[1], cmd.IsText);
 
             // Read response format
             this.editRdResFormat.Text  = this.ShowCommandFormat(cmd.IsText, cmd.Format, cmd.Length);
@@ -140,7 +140,7 @@ namespace MemMoni
             // Sub commands of write command
             this.CopyCmdInfo(ref this.monAddrList.Command[2].ItemList, ref this.cmdParam[2]);
             this.SetCmdItemColumns(ref this.listWrCmdItem);
-            this.ShowCmdIetmList(ref this.listWrCmdItem, this.cmdParam[2], cmd.IsText);
+            this.ShowCmdItemList(ref this.listWrCmdItem, this.cmdParam[2], cmd.IsText);
 
             // Write command format
             this.editWrCmdFormat.Text  = this.ShowCommandFormat(cmd.IsText, cmd.Format, cmd.Length);
@@ -209,7 +209,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void RdCmdItemAddButton_Click(object sender, EventArgs e)
         {
-            this.AddCmdIetmList(ref this.listRdCmdItem, 0, this.selRdCmdText.Checked);
+            this.AddCmdItemList(ref this.listRdCmdItem, 0, this.selRdCmdText.Checked);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void RdCmdItemModButton_Click(object sender, EventArgs e)
         {
-            this.ModifyCmdIetmList(ref this.listRdCmdItem, 0, this.selRdCmdText.Checked);
+            this.ModifyCmdItemList(ref this.listRdCmdItem, 0, this.selRdCmdText.Checked);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void RdCmdItemDelButton_Click(object sender, EventArgs e)
         {
-            this.DeleteCmdIetmList(ref this.listRdCmdItem, 0, this.selRdCmdText.Checked);
+            this.DeleteCmdItemList(ref this.listRdCmdItem, 0, this.selRdCmdText.Checked);
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void RdResItemAddButton_Click(object sender, EventArgs e)
         {
-            this.AddCmdIetmList(ref this.listRdResItem, 1, this.selRdResText.Checked);
+            this.AddCmdItemList(ref this.listRdResItem, 1, this.selRdResText.Checked);
         }
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void RdResItemModButton_Click(object sender, EventArgs e)
         {
-            this.ModifyCmdIetmList(ref this.listRdResItem, 1, this.selRdResText.Checked);
+            this.ModifyCmdItemList(ref this.listRdResItem, 1, this.selRdResText.Checked);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void RdResItemDelButton_Click(object sender, EventArgs e)
         {
-            this.DeleteCmdIetmList(ref this.listRdResItem, 1, this.selRdResText.Checked);
+            this.DeleteCmdItemList(ref this.listRdResItem, 1, this.selRdResText.Checked);
         }
 
         /// <summary>
@@ -341,7 +341,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void WrCmdItemAddButton_Click(object sender, EventArgs e)
         {
-            this.AddCmdIetmList(ref this.listWrCmdItem, 2, this.selWrCmdText.Checked);
+            this.AddCmdItemList(ref this.listWrCmdItem, 2, this.selWrCmdText.Checked);
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void WrCmdItemModButton_Click(object sender, EventArgs e)
         {
-            this.ModifyCmdIetmList(ref this.listWrCmdItem, 2, this.selWrCmdText.Checked);
+            this.ModifyCmdItemList(ref this.listWrCmdItem, 2, this.selWrCmdText.Checked);
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace MemMoni
         /// <param name="e"></param>
         private void WrCmdItemDelButton_Click(object sender, EventArgs e)
         {
-            this.DeleteCmdIetmList(ref this.listWrCmdItem, 2, this.selWrCmdText.Checked);
+            this.DeleteCmdItemList(ref this.listWrCmdItem, 2, this.selWrCmdText.Checked);
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace MemMoni
         /// <param name="lv"></param>
         /// <param name="cl"></param>
         /// <param name="is_text"></param>
-        private void ShowCmdIetmList(ref ListView lv, System.Collections.Generic.List<CmdItem> cl, bool is_text)
+        private void ShowCmdItemList(ref ListView lv, System.Collections.Generic.List<CmdItem> cl, bool is_text)
         {
             lv.Items.Clear();
             foreach (var item in cl) {
@@ -698,7 +698,7 @@ namespace MemMoni
         /// </summary>
         /// <param name="num"></param>
         /// <param name="is_text"></param>
-        private void AddCmdIetmList(ref ListView lv, int num, bool is_text)
+        private void AddCmdItemList(ref ListView lv, int num, bool is_text)
         {
             var dlg = new CommandItemDialog();
             dlg.ShowDialog();
@@ -711,7 +711,7 @@ namespace MemMoni
                 item.Endian = dlg.Endian;
                 item.IsHex  = dlg.IsHex;
                 this.cmdParam[num].Add(item);
-                this.ShowCmdIetmList(ref lv, this.cmdParam[num], is_text);
+                this.ShowCmdItemList(ref lv, this.cmdParam[num], is_text);
                 // The preview is rebuilt from the format box text, so an added item shows up at
                 // once.
                 this.RedrawCommandExample(num, is_text);
@@ -725,7 +725,7 @@ namespace MemMoni
         /// </summary>
         /// <param name="num"></param>
         /// <param name="is_text"></param>
-        private void ModifyCmdIetmList(ref ListView lv, int num, bool is_text)
+        private void ModifyCmdItemList(ref ListView lv, int num, bool is_text)
         {
             if (lv.SelectedItems.Count == 0) {
                 return;
@@ -753,7 +753,7 @@ namespace MemMoni
                 this.cmdParam[num][selitem].Length  = dlg.Length;
                 this.cmdParam[num][selitem].Endian  = dlg.Endian;
                 this.cmdParam[num][selitem].IsHex   = dlg.IsHex;
-                this.ShowCmdIetmList(ref lv, this.cmdParam[num], is_text);
+                this.ShowCmdItemList(ref lv, this.cmdParam[num], is_text);
                 // The preview is rebuilt from the format box text, so a changed item shows up at
                 // once.
                 this.RedrawCommandExample(num, is_text);
@@ -767,7 +767,7 @@ namespace MemMoni
         /// </summary>
         /// <param name="num"></param>
         /// <param name="is_text"></param>
-        private void DeleteCmdIetmList(ref ListView lv, int num, bool is_text)
+        private void DeleteCmdItemList(ref ListView lv, int num, bool is_text)
         {
             if (lv.SelectedItems.Count == 0) {
                 return;
@@ -792,7 +792,7 @@ namespace MemMoni
             // The view is cleared and rebuilt just after this, so the rows again mirror
             // cmdParam[num].
             lv.Items.RemoveAt(selitem);
-            this.ShowCmdIetmList(ref lv, this.cmdParam[num], is_text);
+            this.ShowCmdItemList(ref lv, this.cmdParam[num], is_text);
             this.RedrawCommandExample(num, is_text);
         }
 
