@@ -40,7 +40,7 @@ namespace MemMoni
             this.editSymStart = new System.Windows.Forms.TextBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.symFileSelButton = new System.Windows.Forms.Button();
-            this.editSymBolFile = new System.Windows.Forms.TextBox();
+            this.editSymbolFile = new System.Windows.Forms.TextBox();
             this.tabPage3 = new System.Windows.Forms.TabPage();
             this.groupBox11 = new System.Windows.Forms.GroupBox();
             this.RdCmdExampleButton = new System.Windows.Forms.Button();
@@ -266,7 +266,7 @@ namespace MemMoni
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.symFileSelButton);
-            this.groupBox2.Controls.Add(this.editSymBolFile);
+            this.groupBox2.Controls.Add(this.editSymbolFile);
             resources.ApplyResources(this.groupBox2, "groupBox2");
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.TabStop = false;
@@ -278,10 +278,10 @@ namespace MemMoni
             this.symFileSelButton.UseVisualStyleBackColor = true;
             this.symFileSelButton.Click += new System.EventHandler(this.symFileSelButton_Click);
             // 
-            // editSymBolFile
+            // editSymbolFile
             // 
-            resources.ApplyResources(this.editSymBolFile, "editSymBolFile");
-            this.editSymBolFile.Name = "editSymBolFile";
+            resources.ApplyResources(this.editSymbolFile, "editSymbolFile");
+            this.editSymbolFile.Name = "editSymbolFile";
             // 
             // tabPage3
             // 
@@ -757,7 +757,7 @@ namespace MemMoni
 		private System.Windows.Forms.GroupBox       groupBox3;
 		private System.Windows.Forms.GroupBox       groupBox2;
 		private System.Windows.Forms.Button         symFileSelButton;
-		private System.Windows.Forms.TextBox        editSymBolFile;
+		private System.Windows.Forms.TextBox        editSymbolFile;
 		private System.Windows.Forms.ComboBox       listBoundary;
 		private System.Windows.Forms.Label          label1;
 		private System.Windows.Forms.GroupBox       groupBox5;

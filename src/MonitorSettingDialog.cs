@@ -70,7 +70,7 @@ namespace MemMoni
 
             // Tab 2 -----
             // Symbols File
-            this.editSymBolFile.Text  = this.monAddrList.Symbols.Filename;
+            this.editSymbolFile.Text  = this.monAddrList.Symbols.Filename;
 
             // Start Mark
             this.editSymStart.Text    = this.monAddrList.Symbols.StartMark;
@@ -172,7 +172,7 @@ namespace MemMoni
             if (dlg.ShowDialog() != DialogResult.OK) {
                 return;
             }
-            this.editSymBolFile.Text = dlg.FileName;
+            this.editSymbolFile.Text = dlg.FileName;
         }
 
         /// <summary>
@@ -923,7 +923,7 @@ namespace MemMoni
 
             // Tab 2 ------------------------------
             // Symbols File
-            this.monAddrList.Symbols.Filename            = this.editSymBolFile.Text;
+            this.monAddrList.Symbols.Filename            = this.editSymbolFile.Text;
 
             // Start Mark
             this.monAddrList.Symbols.StartMark           = this.editSymStart.Text;

@@ -111,7 +111,7 @@ namespace MemMoni.Tests
                     Ui.Get<RadioButton>(d, "selLittleEndian").Checked = true;
                     Ui.Get<ComboBox>(d, "listBoundary").SelectedIndex = 2;
                     Ui.Set(d, "editMaxReadSize", "8");
-                    Ui.Set(d, "editSymBolFile", symbols);
+                    Ui.Set(d, "editSymbolFile", symbols);
                     Ui.Set(d, "editSymStart", "START");
                     Ui.Set(d, "editSymEnd", "END");
                     Ui.Get<ComboBox>(d, "selSymType2").SelectedIndex = 1;
@@ -168,7 +168,7 @@ namespace MemMoni.Tests
             Ui.Click(form, "menuMonitorSetting",
                 Ui.Press<MonitorSettingDialog>("WrCmdItemModButton", d =>
                 {
-                    Ui.Set(d, "editSymBolFile", symbols);
+                    Ui.Set(d, "editSymbolFile", symbols);
                     Ui.Set(d, "editSymLen1", "4");
                     Ui.Set(d, "editSymPos2", "0");
                     Ui.Get<ComboBox>(d, "selSymType2").SelectedIndex = 1;
