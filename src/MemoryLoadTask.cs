@@ -41,7 +41,7 @@ namespace MemMoni {
 		/// Tick in ms. MonitorCycle and RcvTimeOut are counted in these steps, so 500 ms is 10
 		/// ticks.
 		/// </summary>
-		private int CYCLE_TIME = 50;
+		private const int CYCLE_TIME = 50;
 		public MemoryLoadTask() {
 			this.isRun = false;
 			this.MonitorCycle = 500;
@@ -73,9 +73,9 @@ namespace MemMoni {
 				// Releases the executor from Wait so it sees isRun false and returns.
 				this.WakeupExecuteTask();
 				//待機していたスレッドが終了するまで待つ
-				if (this.timerTask != null) { this.timerTask.Result.ToString(); }
-				if (this.receiveTask != null) { this.receiveTask.Result.ToString(); }
-				if (this.executeTask != null) { this.executeTask.Result.ToString(); }
+				if (this.timerTask != null) { this.timerTask.Wait(); }
+				if (this.receiveTask != null) { this.receiveTask.Wait(); }
+				if (this.executeTask != null) { this.executeTask.Wait(); }
 			} catch(System.Exception) {
 			}
 		}
@@ -292,7 +292,6 @@ namespace MemMoni {
 		private int DataReceiveTask() {
 			bool signal = false;
 			while(this.isRun) {
-				if (!isRun) { break; }
 				if (this.commPort.IsOpen) {
 					//データ受信
 					int rcv_size = 1024;
@@ -370,8 +369,8 @@ namespace MemMoni {
 		}
 		private int TimerTask() {
 			while(this.isRun) {
-				Thread.Sleep(this.CYCLE_TIME);
-				this.MonCycleCnt += this.CYCLE_TIME;
+				Thread.Sleep(CYCLE_TIME);
+				this.MonCycleCnt += CYCLE_TIME;
 				if (this.MonCycleCnt >= this.MonitorCycle) {
 					this.MonCycleCnt = 0;
 					if (this.repeatFlag) {
@@ -383,7 +382,7 @@ namespace MemMoni {
 				if (this.RcvTimeCnt != 0) {
 					// Counts down from RcvTimeOut, which is set on each receive. At zero, the
 					// executor is woken even without a complete frame.
-					this.RcvTimeCnt -= this.CYCLE_TIME;
+					this.RcvTimeCnt -= CYCLE_TIME;
 					if (this.RcvTimeCnt <= 0) {
 						this.RcvTimeCnt = 0;
 						//文字列応答の場合は期待の文字を付加して強制的にシグナルを入れる
