@@ -527,7 +527,6 @@ namespace MemMoni
 						buffer[i] = receivedDatagramPacket[i];
 					}
 				}
-				receivedDatagramPacket = null;
 			}
 			catch(System.Exception)
 			{

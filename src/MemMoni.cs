@@ -201,7 +201,7 @@ namespace MemMoni
             {
                 // The dialog is cleared before loading, so a failed open leaves an empty list.
                 ClearDialog();
-                if (monAddrList.OpenMonitorFile(dlg.FileName) == true)
+                if (monAddrList.OpenMonitorFile(dlg.FileName))
                 {
                     ShowMonitorList();
                     editMonCycle.Text = monAddrList.CycleTime.ToString("D");
@@ -486,24 +486,20 @@ namespace MemMoni
                 }
                 ListViewItem item = new ListViewItem();
 
-                // Cast to int only for hex formatting. X8 prints the same bits, so a value of
-                // 0xFFFFFFFF (int -1) still shows as FFFFFFFF.
-                int addr = (int)data.Address;
-                item.Text = addr.ToString("X8");
+                item.Text = data.Address.ToString("X8");
 
-                int val = (int)data.Value;
                 // Digit count follows the entry size: 1 byte gives 2 digits, 2 bytes give 4, and
                 // anything else gives 8.
                 switch (data.Size)
                 {
                 case 1:
-                    item.SubItems.Add(val.ToString("X2"));
+                    item.SubItems.Add(data.Value.ToString("X2"));
                     break;
                 case 2:
-                    item.SubItems.Add(val.ToString("X4"));
+                    item.SubItems.Add(data.Value.ToString("X4"));
                     break;
                 default:
-                    item.SubItems.Add(val.ToString("X8"));
+                    item.SubItems.Add(data.Value.ToString("X8"));
                     break;
                 }
 
@@ -840,24 +836,23 @@ namespace MemMoni
             default:
                 // Sizes other than 2 and 4 take only the first byte. This matches the two-digit
                 // display for size 1.
-                bytes = (uint)buf[0];
+                bytes = buf[0];
                 break;
             }
             data.Value = bytes;
 
-            int val = (int)data.Value;
             switch (data.Size)
             {
             case 1:
                 // Assumes row num of listMonitor is entry num of monAddrList. ShowMonitorList
                 // keeps that order by rebuilding the rows from index 0.
-                listMonitor.Items[num].SubItems[1].Text = val.ToString("X2");
+                listMonitor.Items[num].SubItems[1].Text = data.Value.ToString("X2");
                 break;
             case 2:
-                listMonitor.Items[num].SubItems[1].Text = val.ToString("X4");
+                listMonitor.Items[num].SubItems[1].Text = data.Value.ToString("X4");
                 break;
             default:
-                listMonitor.Items[num].SubItems[1].Text = val.ToString("X8");
+                listMonitor.Items[num].SubItems[1].Text = data.Value.ToString("X8");
                 break;
             }
 

@@ -229,9 +229,9 @@ namespace MemMoni
                     if (!string.IsNullOrEmpty(addr.Symbol))
                     {
                         var symAddr = Symbols.GetSymbolAddress(addr.Symbol);
-                        // 0xFFFFFFFF means the symbol was not found, and the stored address is
+                        // uint.MaxValue means the symbol was not found, and the stored address is
                         // kept.
-                        if (symAddr != 0xFFFFFFFF)
+                        if (symAddr != uint.MaxValue)
                         {
                             addr.Address = symAddr;
                         }
@@ -570,8 +570,7 @@ namespace MemMoni
             {
                 // Data is split most significant byte first, so 0x12345678 becomes 12 34 56 78. A
                 // write item then picks bytes from this fixed 4-byte order.
-                byte val = (byte)((data >> (24 - (i * 8))) & 0xFF);
-                buf.Add(val);
+                buf.Add((byte)((data >> (24 - (i * 8))) & 0xFF));
             }
             return GetMemoryReadCommand(addr, (int)size, buf.ToArray(), Command[2].IsText, Command[2].Format, Command[2].Length, Command[2].ItemList);
         }
@@ -867,7 +866,6 @@ namespace MemMoni
                         break;
                 }
             }
-            _ = Encoding.GetEncoding("ascii").GetBytes(str);
             for (var i = 0; i < str.Length; i++)
             {
                 buf[pos + i] = (byte)str[i];

@@ -812,8 +812,7 @@ namespace MemMoni
                 return -1;
             }
             try {
-                int val = int.Parse(str);
-                return val;
+                return int.Parse(str);
             } catch (Exception) {}
             return -1;
         }
@@ -936,7 +935,7 @@ namespace MemMoni
             this.monAddrList.Symbols.Info[0].Position    = this.ConvertStrToDec(this.editSymPos1.Text);
             this.monAddrList.Symbols.Info[0].Length      = this.ConvertStrToDec(this.editSymLen1.Text);
 
-            this.monAddrList.Symbols.Info[1].IsAddress   = (this.selSymType2.SelectedIndex != 0); ;
+            this.monAddrList.Symbols.Info[1].IsAddress   = (this.selSymType2.SelectedIndex != 0);
             this.monAddrList.Symbols.Info[1].Position    = this.ConvertStrToDec(this.editSymPos2.Text);
             this.monAddrList.Symbols.Info[1].Length      = this.ConvertStrToDec(this.editSymLen2.Text);
 

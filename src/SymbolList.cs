@@ -352,7 +352,7 @@ namespace MemMoni
         // シンボル値の一覧の数を取得
         public int GetSymbolCount()
         {
-            return symbolList.Count();
+            return symbolList.Count;
         }
 
         // シンボル値の一覧から文字列の取得
@@ -379,7 +379,7 @@ namespace MemMoni
         // シンボル値の一覧からアドレスの取得
         public uint GetSymbolAddress(string symbol)
         {
-            SymbolItem item = symbolList.Find(delegate (SymbolItem i) { return (string.Compare(symbol, i.Symbol) == 0) ? true : false; });
+            SymbolItem item = symbolList.Find(delegate (SymbolItem i) { return string.Compare(symbol, i.Symbol) == 0; });
             if (item == null)
             {
                 // uint.MaxValue is returned when the name is not found. The comparison is
@@ -392,7 +392,7 @@ namespace MemMoni
         // シンボル値の一覧の文字列の有無を確認
         public bool IsValidSymbol(string symbol)
         {
-            SymbolItem item = symbolList.Find(delegate (SymbolItem i) { return (string.Compare(symbol, i.Symbol) == 0) ? true : false; });
+            SymbolItem item = symbolList.Find(delegate (SymbolItem i) { return string.Compare(symbol, i.Symbol) == 0; });
             if (item == null)
             {
                 return false;

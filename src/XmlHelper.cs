@@ -82,7 +82,7 @@ namespace MemMoni
             if (node != null)
             {
                 // Lower-case text is written here, which LoadBool reads back.
-                node.InnerText = (value == true) ? "true" : "false";
+                node.InnerText = value ? "true" : "false";
                 parent.AppendChild(node);
             }
         }
