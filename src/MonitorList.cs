@@ -572,7 +572,7 @@ namespace MemMoni
                 // write item then picks bytes from this fixed 4-byte order.
                 buf.Add((byte)((data >> (24 - (i * 8))) & 0xFF));
             }
-            return GetMemoryReadCommand(addr, (int)size, buf.ToArray(), Command[2].IsText, Command[2].Format, Command[2].Length, Command[2].ItemList);
+            return GetCommand(addr, (int)size, buf.ToArray(), Command[2].IsText, Command[2].Format, Command[2].Length, Command[2].ItemList);
         }
 
         // モニター用読み出しコマンドの生成
@@ -596,11 +596,11 @@ namespace MemMoni
         // メモリダンプコマンドの作成
         public byte[] GetMemoryReadCommand(uint addr, int size, CmdInfo info)
         {
-            return GetMemoryReadCommand(addr, size, null, info.IsText, info.Format, info.Length, info.ItemList);
+            return GetCommand(addr, size, null, info.IsText, info.Format, info.Length, info.ItemList);
         }
 
         // コマンドの作成
-        public byte[] GetMemoryReadCommand(uint addr, int size, byte[] data, bool is_text, byte[] cmd_fmt, int cmd_len, List<CmdItem> item_list)
+        public byte[] GetCommand(uint addr, int size, byte[] data, bool is_text, byte[] cmd_fmt, int cmd_len, List<CmdItem> item_list)
         {
             // The command length is the larger of the template length and the furthest end of any
             // item. Text items take two characters per byte, so a text item at offset 2 with

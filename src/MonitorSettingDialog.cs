@@ -642,7 +642,7 @@ namespace MemMoni
             }
             // The same builder call serves all three tabs, and rd_cmd only changes the sample size
             // and data.
-            var buf = this.monAddrList.GetMemoryReadCommand(address, size, data, is_text, cmd_fmt, cmd_len, item_list);
+            var buf = this.monAddrList.GetCommand(address, size, data, is_text, cmd_fmt, cmd_len, item_list);
             return this.ShowCommandFormat(is_text, buf, buf.Length);
         }
 
