@@ -56,7 +56,7 @@ namespace MemMoni
 			get; set; 
 		}
 		/// <summary>
-		/// GEt/Set Command Item Endian
+		/// Get/Set Command Item Endian
 		/// </summary>
 		public bool Endian 
 		{
@@ -148,7 +148,7 @@ namespace MemMoni
 			catch(System.Exception)
 			{
 			}
-			// get item lengt
+			// get item length
 			switch(this.selItemLen.SelectedIndex)
 			{
 				case 0: this.Length = 1; break;

@@ -119,8 +119,8 @@ namespace MemMoni
 						case 0x5C: txt += "\\\\"; break;
 						default:
 						{
-							// Control bytes and bytes above 0x7E appear as \x plus two hex digits.
-							// For example, 0x1B becomes \x1B and 0x7F becomes \x7F.
+							// Control bytes and bytes above 0x7F appear as \x plus two hex digits.
+							// For example, 0x1B becomes \x1B.
 							if(b < 0x20 || 0x7F < b)
 							{
 								txt += "\\x";
@@ -164,7 +164,7 @@ namespace MemMoni
 				for(int i=0; i<text.Length; i++)
 				{
 					char c = text[i];
-					if('\\' == c)		// escape sequense
+					if('\\' == c)		// escape sequence
 					{
 						i++;
 						// A lone backslash at the end of the text is kept as a literal 0x5C.
