@@ -154,6 +154,17 @@ namespace MemMoni
 
         private void CloseCommPort()
         {
+            // The enabled state of the stop and cancel buttons serves as the record of whether a
+            // monitor or dump is running.
+            if (monStopButton.Enabled)
+            {
+                StopMemoryMonitor();
+            }
+            if (dumpCancelButton.Enabled)
+            {
+                StopMemoryDump();
+            }
+            // The port is closed only after both tasks are stopped, so neither keeps using it.
             commPort.Close();
             activeComm = -1;
 
@@ -454,15 +465,6 @@ namespace MemMoni
 
         private void disconnectButton_Click(object sender, EventArgs e)
         {
-            // As after a device error, a running monitor or dump stops before the port closes.
-            if (monStopButton.Enabled)
-            {
-                StopMemoryMonitor();
-            }
-            if (dumpCancelButton.Enabled)
-            {
-                StopMemoryDump();
-            }
             CloseCommPort();
             NotifyDeviceStatus(2);
         }
@@ -894,17 +896,6 @@ namespace MemMoni
         }
         public void NotifyDeviceError(int errcode)
         {
-            // The enabled state of the stop and cancel buttons serves as the record of whether a
-            // monitor or dump is running.
-            if (monStopButton.Enabled)
-            {
-                StopMemoryMonitor();
-            }
-            if (dumpCancelButton.Enabled)
-            {
-                StopMemoryDump();
-            }
-            // The port is closed only after both tasks are stopped, so neither keeps using it.
             CloseCommPort();
             NotifyDeviceStatus(3);
         }
