@@ -273,6 +273,10 @@ namespace MemMoni {
 					used_len = this.ReceiveMemoryMonitor(this.receiveBuff, this.rcvBufCount);
 				} else if(this.dumpFlag) {
 					used_len = this.ReceiveMemoryDump(this.receiveBuff, this.rcvBufCount);
+				} else {
+					// With no read waiting, bytes that are no command are dropped, such as the
+					// reply to a cancelled dump or an unknown line.
+					used_len = this.rcvBufCount;
 				}
 				// Unconsumed bytes move to the front. A used_len of 0 leaves the buffer unchanged.
 				int copy = 0;

@@ -340,6 +340,10 @@ namespace MemMoni.Tests
             Assert.Equal(count, Ui.Get<int>(form, "DumpCnt"));
             Assert.True(count < 0x8000);
             Assert.True(Ui.Get<Button>(form, "dumpButton").Enabled);
+            // The reply to the read in flight at Cancel is not taken as a later read's.
+            Ui.Click(form, "monitorButton");
+            Ui.Wait(() => Rows(1)[2] == "2021", 3000, false);
+            Assert.Equal(new[] { "00010203", "10", "2021" }, Rows(1));
 
             // So does Disconnect.
             Dump("0", "8000");
@@ -360,8 +364,13 @@ namespace MemMoni.Tests
                 Ui.Click(form, "deviceListButton");
                 Ui.Get<ComboBox>(form, "deviceList").SelectedIndex = 1;
                 Ui.Click(form, "connectButton");
-                byte[] ping = Encoding.ASCII.GetBytes("  PING\r\n");
-                target.Send(ping, ping.Length, new IPEndPoint(IPAddress.Loopback, mine));
+                // An unknown line is answered with nothing and keeps no later command from its reply.
+                foreach (string line in new[] { "NOPE\r\n", "  PING\r\n" })
+                {
+                    byte[] data = Encoding.ASCII.GetBytes(line);
+                    target.Send(data, data.Length, new IPEndPoint(IPAddress.Loopback, mine));
+                    Ui.Pause(200);
+                }
                 var reply = target.ReceiveAsync();
                 Ui.Wait(() => reply.IsCompleted);
                 Assert.Equal("PONG\r\n", Encoding.ASCII.GetString(reply.Result.Buffer));
